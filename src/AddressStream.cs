@@ -560,8 +560,7 @@ namespace PELDEBEX.Library.AddressParser
             renameStreetNames();
             remainder();
             determinePOBoxLocation();
-            // Splits on single spaces only, so any doubled space not removed by remainder yields
-            // empty words in the list.
+            // Splits on single spaces only; remainder has already removed every doubled space.
             words = m_NewStringAddress.Split(' ');
             determineStreetNumber();
             // When a street word followed by UNIT or APT is found, the street-name, directional
@@ -636,7 +635,7 @@ namespace PELDEBEX.Library.AddressParser
             }
 
             m_NewStringAddress = new string(cArr);
-            m_NewStringAddress = m_NewStringAddress.Replace(" @ ", string.Empty);
+            m_NewStringAddress = m_NewStringAddress.Replace("@", string.Empty);
         }
 
         /// <summary>
