@@ -262,8 +262,8 @@ namespace PELDEBEX.Library.AddressParser
 
         /// <summary>
         /// Finds the first PO box spelling, rewrites it to POBOX, and reads the number that
-        /// follows. Only the first matching spelling in list order is replaced. The patterns are
-        /// plain substrings, so "PO" also matches inside words such as "TOPO".
+        /// follows. Only the first matching spelling in list order is replaced. A spelling counts
+        /// only as whole words, together with a BOX word right after it, so "TOPO" is no PO box.
         /// </summary>
         private void determinePOBoxLocation()
         {
@@ -275,11 +275,11 @@ namespace PELDEBEX.Library.AddressParser
             //Loop through the pob and test for any match, as it is the first appearance we can do this
             for (int i = 0; i < tmp.Length; i++)
             {
-                index = m_NewStringAddress.IndexOf(tmp[i]);
-                if (index > -1)
+                string lsPattern = @"(?<!\S)" + Regex.Escape(tmp[i]) + @"( ?BOX)?(?!\S)";
+                if (Regex.IsMatch(m_NewStringAddress, lsPattern))
                 {
                     //Definitley a P.O.B with at least one test
-                    m_NewStringAddress = m_NewStringAddress.Replace(tmp[i], "POBOX");
+                    m_NewStringAddress = Regex.Replace(m_NewStringAddress, lsPattern, "POBOX");
                     m_POBox = "PO";
                     found = true;
                     break;
@@ -426,9 +426,9 @@ namespace PELDEBEX.Library.AddressParser
                 else
                 {
                     // Cuts any " n" unit number added by determineStreetName so the stored suffix
-                    // can be looked up again in currentMap.
+                    // can be looked up again in currentMap; the same is done in the branches below.
                     m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
-                    m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)];
+                    m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)] + " ";
                     m_StreetSuffix = currentMap[index];
                 }
                 return true;
@@ -455,6 +455,7 @@ namespace PELDEBEX.Library.AddressParser
                 }
                 else
                 {
+                    m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
                     m_StreetName = m_StreetName + " " + replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)];
                     m_StreetSuffix = currentMap[index];
                 }
@@ -467,7 +468,8 @@ namespace PELDEBEX.Library.AddressParser
             }
             else
             {
-                m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)];
+                m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
+                m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)] + " ";
                 m_StreetSuffix = currentMap[index];
             }
             return true;
@@ -532,9 +534,8 @@ namespace PELDEBEX.Library.AddressParser
         private bool isNumeric(string sWhat)
         {
             double d;
-            // Uses NumberStyles.Any with the current culture, so currency signs, thousands
-            // separators and parentheses all pass as numeric.
-            bool isDouble = double.TryParse(sWhat, System.Globalization.NumberStyles.Any, null, out d);
+            // Uses the styles and current culture of Convert.ToDouble, which reads the word next.
+            bool isDouble = double.TryParse(sWhat, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, null, out d);
             return isDouble;
         }
 
@@ -731,7 +732,7 @@ namespace PELDEBEX.Library.AddressParser
                     //You can't have a possible street name directly after you allocated a street suffix..sigh
                     if (words[i] == "#")
                     {
-                        m_StreetName = m_StreetName.Trim();
+                        if (m_StreetName != null) m_StreetName = m_StreetName.Trim();
                         m_StreetName += " " + "#";
                         index = i;
                         if (i < words.Length - 1)
@@ -753,7 +754,7 @@ namespace PELDEBEX.Library.AddressParser
                                 {
                                     if (m_StreetSuffix == "UNIT" || m_StreetSuffix == "APT")
                                     {
-                                        if (Convert.ToDouble(words[i]) > 0)
+                                        if (isNumeric(words[i]) && Convert.ToDouble(words[i]) > 0)
                                         {
                                             m_StreetSuffix = m_StreetSuffix + " " + words[i];
                                         }

@@ -34,6 +34,9 @@ namespace PELDEBEX.Library.AddressParser.Tests
             Assert.Equal("PO", oAddress.POBox);
             Assert.Equal("Po", oAddress.SecondaryUnitDesignator);
             Assert.Equal("7", oAddress.SecondaryUnit);
+
+            Assert.Equal("12", parse("PO BOX 12").SecondaryUnit);
+            Assert.Equal("Pond", parse("12 Pond Rd").StreetName);
         }
 
         [Fact]
@@ -84,6 +87,7 @@ namespace PELDEBEX.Library.AddressParser.Tests
         {
             Assert.Equal("Ter", parse("12 Oak Terrace").StreetSuffix);
             Assert.Equal("Blvd", parse("12 Oak Boulv").StreetSuffix);
+            Assert.Equal("Lake Shore", parse("12 Lake Shore Dr").StreetName);
 
             foreach (string lsAddress in new string[] { "100 Park Ave", "100 Park Avenue" })
             {
