@@ -164,11 +164,11 @@ namespace PELDEBEX.Library.AddressParser
         /// post-directional. An adjacent second directional is appended, unless it repeats the
         /// first, and is then skipped.
         /// </summary>
-        private void determineDirectionalsBetterMethod()
+        private void determineDirectionals()
         {
             for (int i = 0; i <= words.Length - 1; i++)
             {
-                string dir = isSuffOrDir(words[i]);
+                string dir = findDirectional(words[i]);
                 if (dir != string.Empty)
                 {
                     //direction!
@@ -180,8 +180,8 @@ namespace PELDEBEX.Library.AddressParser
                         //MUST CHECK FOR DIRECTIONAL POSTFIX OVERFLOW!!
                         if (i != words.Length - 1)
                         {
-                            dir = isSuffOrDir(words[i + 1]);
-                            // Because isSuffOrDir has just set possibleStreetName, this check is
+                            dir = findDirectional(words[i + 1]);
+                            // Because findDirectional has just set possibleStreetName, this check is
                             // false whenever the first word was a directional, so no second word
                             // is appended here.
                             if (dir != string.Empty && !possibleStreetName)
@@ -200,7 +200,7 @@ namespace PELDEBEX.Library.AddressParser
                         //This tests the limits...
                         if (i - 1 > 0)
                         {
-                            if (isTypeCustom(words[i - 2]) == string.Empty)
+                            if (findSecondaryUnit(words[i - 2]) == string.Empty)
                             {
                                 //Housenumber was NOT secondary type unit type, this is a prefix directional
                                 m_PostDirectional = dir; //Postfix!
@@ -208,7 +208,7 @@ namespace PELDEBEX.Library.AddressParser
                                 //MUST CHECK FOR DIRECTIONAL PREFIX OVERFLOW!!
                                 if (i != words.Length - 1)
                                 {
-                                    dir = isSuffOrDir(words[i + 1]);
+                                    dir = findDirectional(words[i + 1]);
                                     if (dir != string.Empty)
                                     {
                                         //actually a postfix directional, 2 of 'em!
@@ -226,7 +226,7 @@ namespace PELDEBEX.Library.AddressParser
                             //Checking for POST-DIRECTIONAL!
                             if (i != words.Length - 1)
                             {
-                                dir = isSuffOrDir(words[i + 1]);
+                                dir = findDirectional(words[i + 1]);
                                 if (dir != string.Empty && !possibleStreetName)
                                 {
                                     //actually a post-directional
@@ -246,7 +246,7 @@ namespace PELDEBEX.Library.AddressParser
                         //Finally, we dont know where it went wrong, or if its bad but we should check anyway
                         if (i != words.Length - 1)
                         {
-                            dir = isSuffOrDir(words[i + 1]);
+                            dir = findDirectional(words[i + 1]);
                             if (dir != string.Empty && !possibleStreetName)
                             {
                                 //actually a postfix directional, 2 of 'em!
@@ -383,7 +383,7 @@ namespace PELDEBEX.Library.AddressParser
         /// then the plain compass words, or empty when there is none. Any hit sets
         /// possibleStreetName for the rest of the parse.
         /// </summary>
-        private string isSuffOrDir(string sWhat)
+        private string findDirectional(string sWhat)
         {
             string[] quads = new string[] { "NW", "SW", "NE", "SE", "NORTHWEST", "SOUTHWEST", "NORTHEAST", "SOUTHEAST" };
             string[] simps = new string[] { "N", "S", "E", "W", "NORTH", "SOUTH", "EAST", "WEST" };
@@ -413,7 +413,7 @@ namespace PELDEBEX.Library.AddressParser
         /// </summary>
         /// <param name="sWhat"></param>
         /// <returns></returns>
-        private bool isSuffOrPostFix(string sWhat)
+        private bool isStreetSuffix(string sWhat)
         {
             configureData();
             int index = Array.IndexOf<string>(replaceMap, sWhat);
@@ -480,7 +480,7 @@ namespace PELDEBEX.Library.AddressParser
         /// </summary>
         /// <param name="sWhat"></param>
         /// <returns></returns>
-        private string isTypeCustom(string sWhat)
+        private string findSecondaryUnit(string sWhat)
         {
             string[] s = new string[] { "BLDG NO.", "BLDG #.", StringResources.VWyNZqcbG(8134), "APT.", "APARTMENT", "UNIT.", StringResources.VWyNZqcbG(8186), "NUMBER" };
 
@@ -556,17 +556,17 @@ namespace PELDEBEX.Library.AddressParser
 
             m_Address = m_Address.ToUpper();
             // Order matters: renameStreetNames builds m_NewStringAddress from m_Address, and
-            // remainder and determinePOBoxLocation then work on that string before it is split
+            // removeExtraSpaces and determinePOBoxLocation then work on that string before it is split
             // into words.
             renameStreetNames();
-            remainder();
+            removeExtraSpaces();
             determinePOBoxLocation();
-            // Splits on single spaces only; remainder has already removed every doubled space.
+            // Splits on single spaces only; removeExtraSpaces has already removed every doubled space.
             words = m_NewStringAddress.Split(' ');
             determineStreetNumber();
             // When a street word followed by UNIT or APT is found, the street-name, directional
             // and secondary-unit passes are skipped entirely and only the case is applied.
-            if (recursiveParse())
+            if (parseUnitAfterStreetWord())
             {
                 //Applying decided case..
                 string lsAddress = m_NewStringAddress.Replace(StringResources.VWyNZqcbG(8412), " ");
@@ -577,7 +577,7 @@ namespace PELDEBEX.Library.AddressParser
             {
                 //Old way must be used..
                 determineStreetName();
-                determineDirectionalsBetterMethod();
+                determineDirectionals();
                 determineSecondaryLocation();
                 // determineStreetNumber can join a single-letter word to the house number with a
                 // marker; it is turned back into a space so the number reads as two parts.
@@ -606,7 +606,7 @@ namespace PELDEBEX.Library.AddressParser
                 {
                     string[] line = lines[i].Split('|');
                     replaceMap[i] = line[0];
-                    // An empty variants field leaves the slot null; isSuffOrPostFix skips null
+                    // An empty variants field leaves the slot null; isStreetSuffix skips null
                     // entries.
                     if (line[1] != string.Empty) repMap[i] = line[1];
                     currentMap[i] = line[2];
@@ -614,7 +614,7 @@ namespace PELDEBEX.Library.AddressParser
             }
         }
 
-        private void remainder()
+        private void removeExtraSpaces()
         {
             var cArr = m_NewStringAddress.ToCharArray();
             for (int i = 0; i < cArr.Length; i++)
@@ -681,7 +681,7 @@ namespace PELDEBEX.Library.AddressParser
         /// <summary>
         /// Handles a street word followed by a unit word; returns false when the address has no such pair
         /// </summary>
-        private bool recursiveParse()
+        private bool parseUnitAfterStreetWord()
         {
             int index = Array.IndexOf<string>(words, StringResources.VWyNZqcbG(8272));
             if (index < 0)
@@ -724,10 +724,10 @@ namespace PELDEBEX.Library.AddressParser
             // 0.
             for (int i = m_StreetNumber.Equals(words[0]) ? 1 : 0; i < words.Length; i++)
             {
-                // possibleStreetName is set by any earlier isSuffOrDir hit and is never reset, so
+                // possibleStreetName is set by any earlier findDirectional hit and is never reset, so
                 // after the first directional every later word, directional or not, is handled as
                 // a name word.
-                if (possibleStreetName || isSuffOrDir(words[i]) == string.Empty)
+                if (possibleStreetName || findDirectional(words[i]) == string.Empty)
                 {
                     //You can't have a possible street name directly after you allocated a street suffix..sigh
                     if (words[i] == "#")
@@ -742,9 +742,9 @@ namespace PELDEBEX.Library.AddressParser
                                 i++;
                             }
                     }
-                    else if (!isSuffOrPostFix(words[i]))
+                    else if (!isStreetSuffix(words[i]))
                     {
-                        if (isTypeCustom(words[i]) == string.Empty)
+                        if (findSecondaryUnit(words[i]) == string.Empty)
                         {
                             if (words[i].IndexOf("POBOX") == -1)
                             {
