@@ -47,18 +47,8 @@ namespace PELDEBEX.Library.AddressParser
         /// <param name="lsAddress">Address to be parsed</param>
         public AddressStream(string lsAddress, ParseType parseType)
         {
-            m_PostDirectional = "";  //Returned to user
-            //We need to fill the arrays, all three really..
-            replaceMap = new string[203];
-            repMap = new string[203];
-            currentMap = new string[203];
-
             m_ParseType = parseType;
-
-            //now can just use the constructor arg
             m_Address = lsAddress;
-            m_StreetNumber = string.Empty;
-            m_StreetSuffix = string.Empty;
         }
 
         public string POBox
@@ -121,7 +111,7 @@ namespace PELDEBEX.Library.AddressParser
         private void applyAppropriateCase()
         {
             //Only apply case when not null
-            System.Globalization.TextInfo oTextInfo = Thread.CurrentThread.CurrentCulture.TextInfo;
+            TextInfo oTextInfo = Thread.CurrentThread.CurrentCulture.TextInfo;
 
             switch (m_ParseType)
             {
@@ -535,8 +525,7 @@ namespace PELDEBEX.Library.AddressParser
         {
             double d;
             // Uses the styles and current culture of Convert.ToDouble, which reads the word next.
-            bool isDouble = double.TryParse(sWhat, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, null, out d);
-            return isDouble;
+            return double.TryParse(sWhat, NumberStyles.Float | NumberStyles.AllowThousands, null, out d);
         }
 
         #region PublicMembers
@@ -569,9 +558,8 @@ namespace PELDEBEX.Library.AddressParser
             if (parseUnitAfterStreetWord())
             {
                 //Applying decided case..
-                string lsAddress = m_NewStringAddress.Replace(StringResources.VWyNZqcbG(8412), " ");
                 applyAppropriateCase();
-                return lsAddress;
+                return m_NewStringAddress.Replace(StringResources.VWyNZqcbG(8412), " ");
             }
             else
             {
@@ -623,7 +611,7 @@ namespace PELDEBEX.Library.AddressParser
                 {
                     if (i == 0)
                     {
-                        cArr[i] = '@'; ;
+                        cArr[i] = '@';
                     }
                     else
                     {
@@ -677,7 +665,6 @@ namespace PELDEBEX.Library.AddressParser
         }
         #endregion
 
-        #region NewModification
         /// <summary>
         /// Handles a street word followed by a unit word; returns false when the address has no such pair
         /// </summary>
@@ -790,6 +777,5 @@ namespace PELDEBEX.Library.AddressParser
                 }
             }
         }
-        #endregion
     }
 }
