@@ -13,12 +13,12 @@ namespace PELDEBEX.Library.AddressParser
     /// </summary>
     public class AddressStream
     {
-        /// <summary>Replacement Mapping Values</summary>
-        private readonly string[] replaceMap = new string[203];
-        /// <summary>Current word Mapping</summary>
-        private readonly string[] currentMap = new string[203];
-        /// <summary>replacement word Mapping</summary>
-        private readonly string[] repMap = new string[203];
+        /// <summary>Street suffix names, the NAME column of the vocabulary</summary>
+        private readonly string[] suffixNames = new string[203];
+        /// <summary>USPS standard abbreviation of each suffix name, the ABBR column</summary>
+        private readonly string[] suffixAbbreviations = new string[203];
+        /// <summary>Comma-separated other spellings of each suffix name, the SPELLINGS column</summary>
+        private readonly string[] suffixSpellings = new string[203];
         /// <summary>Type of parsing to do</summary>
         private readonly ParseType m_ParseType = ParseType.TitleCase;
         /// <summary> Split address on whitespace </summary>
@@ -406,61 +406,61 @@ namespace PELDEBEX.Library.AddressParser
         private bool isStreetSuffix(string sWhat)
         {
             configureData();
-            int index = Array.IndexOf<string>(replaceMap, sWhat);
+            int index = Array.IndexOf<string>(suffixNames, sWhat);
             if (index > -1)
             {
                 if (m_StreetSuffix.Length == 0)
                 {
-                    m_StreetSuffix = currentMap[index];
+                    m_StreetSuffix = suffixAbbreviations[index];
                 }
                 else
                 {
                     // Cuts any " n" unit number added by determineStreetName so the stored suffix
-                    // can be looked up again in currentMap; the same is done in the branches below.
+                    // can be looked up again in suffixAbbreviations; the same is done in the branches below.
                     m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
-                    m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)] + " ";
-                    m_StreetSuffix = currentMap[index];
+                    m_StreetName += suffixNames[Array.IndexOf<string>(suffixAbbreviations, m_StreetSuffix)] + " ";
+                    m_StreetSuffix = suffixAbbreviations[index];
                 }
                 return true;
             }
 
-            // This loop leaves index equal to repMap.Length when no variant list contains the
+            // This loop leaves index equal to suffixSpellings.Length when no variant list contains the
             // word, which the next check tests.
             index = 0;
-            for (; index < repMap.Length; index++)
+            for (; index < suffixSpellings.Length; index++)
             {
-                if (!string.IsNullOrEmpty(repMap[index]) && Array.IndexOf<string>(repMap[index].Split(','), sWhat) >= 0)
+                if (!string.IsNullOrEmpty(suffixSpellings[index]) && Array.IndexOf<string>(suffixSpellings[index].Split(','), sWhat) >= 0)
                     break;
             }
 
-            if (index >= repMap.Length)
+            if (index >= suffixSpellings.Length)
             {
-                index = Array.IndexOf<string>(currentMap, sWhat);
+                index = Array.IndexOf<string>(suffixAbbreviations, sWhat);
                 if (index <= -1)
                     return false;
 
                 if (m_StreetSuffix.Length == 0)
                 {
-                    m_StreetSuffix = currentMap[index];
+                    m_StreetSuffix = suffixAbbreviations[index];
                 }
                 else
                 {
                     m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
-                    m_StreetName = m_StreetName + " " + replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)];
-                    m_StreetSuffix = currentMap[index];
+                    m_StreetName = m_StreetName + " " + suffixNames[Array.IndexOf<string>(suffixAbbreviations, m_StreetSuffix)];
+                    m_StreetSuffix = suffixAbbreviations[index];
                 }
                 return true;
             }
 
             if (m_StreetSuffix.Length == 0)
             {
-                m_StreetSuffix = currentMap[index];
+                m_StreetSuffix = suffixAbbreviations[index];
             }
             else
             {
                 m_StreetSuffix = m_StreetSuffix.Split(' ')[0];
-                m_StreetName += replaceMap[Array.IndexOf<string>(currentMap, m_StreetSuffix)] + " ";
-                m_StreetSuffix = currentMap[index];
+                m_StreetName += suffixNames[Array.IndexOf<string>(suffixAbbreviations, m_StreetSuffix)] + " ";
+                m_StreetSuffix = suffixAbbreviations[index];
             }
             return true;
         }
@@ -587,17 +587,17 @@ namespace PELDEBEX.Library.AddressParser
         /// </summary>
         private void configureData()
         {
-            if (replaceMap[0] == null)
+            if (suffixNames[0] == null)
             {
                 string[] lines = Properties.Resources.Vocabulary.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < lines.Length; i++)
                 {
                     string[] line = lines[i].Split('|');
-                    replaceMap[i] = line[0];
+                    suffixNames[i] = line[0];
                     // An empty variants field leaves the slot null; isStreetSuffix skips null
                     // entries.
-                    if (line[1] != string.Empty) repMap[i] = line[1];
-                    currentMap[i] = line[2];
+                    if (line[1] != string.Empty) suffixSpellings[i] = line[1];
+                    suffixAbbreviations[i] = line[2];
                 }
             }
         }
